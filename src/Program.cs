@@ -55,10 +55,9 @@ namespace uninst{
 			}
     		}
     		
-    		string str = System.Environment.SystemDirectory;
     		// /X removes the product with this product code; Process.Start returns without waiting
     		// for msiexec to finish.
-    		Process.Start(str+@"\msiexec.exe","/X {D6B3FFC6-C32F-4BF1-A7B8-B33FB01D6610}");
+    		Process.Start(Environment.SystemDirectory+@"\msiexec.exe","/X {D6B3FFC6-C32F-4BF1-A7B8-B33FB01D6610}");
     	}
     }
 }
