@@ -24,9 +24,9 @@ namespace uninst{
     		}
     		
     		if(Directory.Exists(filepath)){
-    		string[] list1 = System.IO.Directory.GetFileSystemEntries(filepath);
+    		string[] entries = System.IO.Directory.GetFileSystemEntries(filepath);
 			//遍历所有的文件和目录
-			foreach (string file1 in list1)
+			foreach (string file1 in entries)
 			{
 			    // Only top-level files are checked; subfolders and their contents are left in
 			    // place.
